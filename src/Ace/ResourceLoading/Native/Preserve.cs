@@ -1,0 +1,7 @@
+namespace Ace.ResourceLoading.Native
+{
+    /// <summary>
+    /// Empty marker type.
+    /// </summary>
+    public class Preserve { }
+}
