@@ -1,0 +1,6 @@
+namespace Ace.Libraries
+{
+    public interface ILibraryContext
+    {
+    }
+}

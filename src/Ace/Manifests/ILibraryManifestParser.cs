@@ -1,0 +1,7 @@
+namespace Ace.Manifests
+{
+    public interface ILibraryManifestParser
+    {
+        ILibraryManifest GetManifest(string libraryName);
+    }
+}

@@ -1,0 +1,9 @@
+namespace Ace.Manifests
+{
+    public interface ILibraryManifestProperties
+    {
+        string Name { get; }
+
+        string Version { get; }
+    }
+}

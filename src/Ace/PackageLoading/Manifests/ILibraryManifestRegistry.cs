@@ -1,0 +1,6 @@
+namespace Ace.PackageLoading.Manifests
+{
+    public interface ILibraryManifestRegistry
+    {
+    }
+}
