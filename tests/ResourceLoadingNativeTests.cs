@@ -13,7 +13,7 @@ namespace Ace.ResourceLoading.Native.Tests
 
     public class ResourceLoadingNativeTests
     {
-        private static readonly string LibraryName = typeof(AssemblyResource).Assembly.GetName().Name.Replace(StringTable.TargetSeparator(), StringTable.SourceSeparator());
+        private static readonly string LibraryName = LibraryNameOf(typeof(AssemblyResource));
 
         private static readonly string MissingName = string.Join(StringTable.SourceSeparator(), "No", "Such", "Library");
 
@@ -80,10 +80,9 @@ namespace Ace.ResourceLoading.Native.Tests
         public void ParserGivesNullWithoutAnAssemblyOrWithoutABuilder()
         {
             ILibraryManifestParser parser = this.serviceProvider.GetRequiredService<ILibraryManifestParser>();
-            string testLibraryName = typeof(ResourceLoadingNativeTests).Assembly.GetName().Name.Replace(StringTable.TargetSeparator(), StringTable.SourceSeparator());
 
             Assert.Null(parser.GetManifest(MissingName));
-            Assert.Null(parser.GetManifest(testLibraryName));
+            Assert.Null(parser.GetManifest(LibraryNameOf(typeof(ResourceLoadingNativeTests))));
         }
 
         [Fact]
@@ -113,6 +112,14 @@ namespace Ace.ResourceLoading.Native.Tests
             Assert.Same(sectionHandlers, manifest.SectionHandlers);
             Assert.Null(manifest.LibraryProperties);
             Assert.Equal(4, manifest.Sections.Count);
+        }
+
+        /// <summary>
+        /// The library form of the name of the assembly that holds the type.
+        /// </summary>
+        private static string LibraryNameOf(Type type)
+        {
+            return type.Assembly.GetName().Name.Replace(StringTable.TargetSeparator(), StringTable.SourceSeparator());
         }
 
         /// <summary>
