@@ -40,9 +40,9 @@ namespace Ace.ResourceLoading.Native
         /// <summary>
         /// Applies the same separator swap as the manifest parser so both match the same assembly.
         /// </summary>
-        private bool IsDesiredAssembly(Assembly obj)
+        private bool IsDesiredAssembly(Assembly assembly)
         {
-            return obj.GetName().Name == this.Definition.Name.Replace(StringTable.SourceSeparator(), StringTable.TargetSeparator());
+            return assembly.GetName().Name == this.Definition.Name.Replace(StringTable.SourceSeparator(), StringTable.TargetSeparator());
         }
     }
 }
