@@ -26,7 +26,6 @@ namespace Ace.ResourceLoading.Native
 
         public IResource CreateResource(IResourceDefinition definition)
         {
-            IResource resource;
             if (definition.Type == StringTable.AssemblyResourceType())
             {
                 // Assembly resources are built through the service provider so their constructor
@@ -34,7 +33,7 @@ namespace Ace.ResourceLoading.Native
                 return ActivatorUtils.CreateInstanceAsT<AssemblyResource>(serviceProvider, definition);
             }
 
-            resource = commonResourceFactory.CreateResourceOrDefault(definition);
+            IResource resource = commonResourceFactory.CreateResourceOrDefault(definition);
 
             // An unknown type is logged and replaced by an invalid resource, so callers never
             // receive null.
