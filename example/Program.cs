@@ -37,11 +37,7 @@ namespace Example
                     continue;
                 }
 
-                Console.WriteLine("{0}: manifest of library '{1}', version '{2}'", name, manifest.LibraryProperties?.Name, manifest.LibraryProperties?.Version);
-                foreach (string section in manifest.Sections)
-                {
-                    Console.WriteLine("    section {0}", section);
-                }
+                Console.WriteLine("{0}: manifest of library '{1}', version '{2}', {3} sections", name, manifest.LibraryProperties?.Name, manifest.LibraryProperties?.Version, manifest.Sections.Count);
             }
         }
     }
